@@ -19,3 +19,15 @@ public enum HealthType
     ENEMY,
     PLAYER
 }
+
+/// <summary>
+/// An enemy's state; IDLE is first, so a new enemy is idle.
+/// </summary>
+public enum State
+{
+    IDLE,
+    PATROLLING,
+    CHASING,
+    ATTACKING,
+    DEAD
+}
