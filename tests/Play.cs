@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The game's state is static, as in the engine: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Plays the game through the example's scenes and commands.</summary>
+static class Play
+{
+    static StringWriter output;
+
+    /// <summary>A new run, as a new process starts it: the scripts' statics cleared, scene 1 loaded.</summary>
+    public static void Launch(params string[] commands)
+    {
+        AdsController.Instance = null;
+        LevelSelectionController.LevelNumber = 0;
+        Console.SetOut(output = new StringWriter());
+        Host.Start();
+        Do(commands);
+    }
+
+    public static void Do(params string[] commands)
+    {
+        foreach (string command in commands)
+            Assert.DoesNotContain("unknown", Host.Run(command));
+    }
+
+    public static void StartLevel(int level)
+    {
+        Launch("mode 2");
+        PlayerPrefs.SetInt("LevelNumber", level);
+        Do("scene 4");
+    }
+
+    public static GameController Game => (GameController)Scenes.Script;
+
+    public static LevelSelectionController Select => (LevelSelectionController)Scenes.Script;
+
+    /// <summary>How often the ad service was asked for this ad.</summary>
+    public static int Ads(string placement) => output.ToString().Split('\n').Count(line => line.Trim() == "[ad service] asked for ad: " + placement);
+}
