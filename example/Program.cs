@@ -63,12 +63,11 @@ public static class Host
                 PlayerLoop.Press(KeyCode.Escape);
                 PlayerLoop.Frame();
                 break;
-            case "wait" when words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds) && seconds >= 0:
+            case "wait" when words.Length == 2 && Float(words[1], out float seconds) && seconds >= 0:
                 for (int frame = 0; frame < Math.Round(seconds / PlayerLoop.step); frame++)
                     PlayerLoop.Frame();
                 break;
-            case "move" when game != null && words.Length == 3 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
-                && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float z):
+            case "move" when game != null && words.Length == 3 && Float(words[1], out float x) && Float(words[2], out float z):
                 var player = Scenes.Player(game).transform;
                 Step(() => player.position = new Vector3(x, player.position.y, z));
                 break;
@@ -102,6 +101,9 @@ public static class Host
         value = 0;
         return words.Length == 2 && int.TryParse(words[1], out value) && value >= least && value <= most;
     }
+
+    static bool Float(string word, out float value) =>
+        float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 
     static bool Enemy(string[] words, out GameObject enemy)
     {

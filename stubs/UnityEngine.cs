@@ -233,7 +233,7 @@ namespace UnityEngine
         internal static void Awaken()
         {
             if (building) return;
-            foreach (var behaviour in Behaviours(false))
+            foreach (var behaviour in Active<MonoBehaviour>())
                 if (!behaviour.awoken && behaviour.gameObject.activeInHierarchy)
                 {
                     behaviour.awoken = true;
@@ -241,9 +241,9 @@ namespace UnityEngine
                 }
         }
 
-        static List<MonoBehaviour> Behaviours(bool live) =>
-            objects.SelectMany(o => o.components).OfType<MonoBehaviour>()
-                .Where(b => !live || (b.awoken && b.gameObject.activeInHierarchy)).ToList();
+        static List<T> Active<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToList();
+
+        static IEnumerable<MonoBehaviour> Woken() => Active<MonoBehaviour>().Where(b => b.awoken);
 
         internal static void Resume(MonoBehaviour owner, IEnumerator routine)
         {
@@ -255,16 +255,16 @@ namespace UnityEngine
         {
             Time.time += step * Time.timeScale;
             input?.Invoke();
-            foreach (var behaviour in Behaviours(true).Where(b => !b.started))
+            foreach (var behaviour in Woken().Where(b => !b.started))
             {
                 behaviour.started = true;
                 behaviour.Call("Start");
             }
             if (Time.timeScale > 0)
-                foreach (var behaviour in Behaviours(true)) behaviour.Call("FixedUpdate");
-            foreach (var agent in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<AI.NavMeshAgent>().ToList())
+                foreach (var behaviour in Woken()) behaviour.Call("FixedUpdate");
+            foreach (var agent in Active<AI.NavMeshAgent>())
                 agent.Move(step * Time.timeScale);
-            foreach (var behaviour in Behaviours(true)) behaviour.Call("Update");
+            foreach (var behaviour in Woken()) behaviour.Call("Update");
             Input.pressed = null;
             foreach (var due in routines.Where(r => r.at <= Time.time).ToList())
             {

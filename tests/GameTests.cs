@@ -25,10 +25,7 @@ public class GameTests
         Assert.Equal(level > 1, Game.LevelObjects[1].activeSelf);
         Assert.Equal(Game.PlayerPosition[level - 1].transform.position, Game.Robot[0].transform.position);
         Assert.Equal(Game.MissionText[level - 1], Game.LevelStartText.text);
-        Do("wait 3.9");
-        Assert.True(Game.LevelStartDialog.activeSelf);
-        Do("wait 0.2");
-        Assert.False(Game.LevelStartDialog.activeSelf);
+        TurnsAt(Game.LevelStartDialog, 4, false);
     }
 
     [Fact]
@@ -92,10 +89,7 @@ public class GameTests
         Assert.Equal(level, PlayerPrefs.GetInt("Unlock_Level"));
         Assert.Equal(Scenes.KillTargets[level - 1].ToString(), Game.EnemiesText.text);
         Assert.Equal(1, Ads("startup"));
-        Do("wait 1.9");
-        Assert.False(Game.LevelCompleteDialog.activeSelf);
-        Do("wait 0.2");
-        Assert.True(Game.LevelCompleteDialog.activeSelf);
+        TurnsAt(Game.LevelCompleteDialog, 2, true);
     }
 
     [Fact]
@@ -113,12 +107,9 @@ public class GameTests
     {
         StartLevel(2);
         Game.LevelFailBool = true;
-        Do("wait 1.9");
+        TurnsAt(Game.LevelFailDialog, 2, true);
         Assert.False(Game.LevelFailBool);
         Assert.Equal(1, Ads("game_end"));
-        Assert.False(Game.LevelFailDialog.activeSelf);
-        Do("wait 0.2");
-        Assert.True(Game.LevelFailDialog.activeSelf);
     }
 
     [Theory]

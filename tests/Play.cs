@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -33,6 +34,15 @@ static class Play
         Launch("mode 2");
         PlayerPrefs.SetInt("LevelNumber", level);
         Do("scene 4");
+    }
+
+    /// <summary>The screen keeps its state until the seconds have passed, and is shown or hidden just after.</summary>
+    public static void TurnsAt(GameObject screen, float seconds, bool shown)
+    {
+        Do("wait " + (seconds - 0.1f).ToString(CultureInfo.InvariantCulture));
+        Assert.Equal(!shown, screen.activeSelf);
+        Do("wait 0.2");
+        Assert.Equal(shown, screen.activeSelf);
     }
 
     public static GameController Game => (GameController)Scenes.Script;
