@@ -34,6 +34,7 @@ public class GameController : MonoBehaviour
 
     public bool LevelCompleteBool;
     public bool LevelFailBool;
+    bool LevelFailStarted;
     public int LevelNumber;
 
     public int Coins;
@@ -334,30 +335,29 @@ public class GameController : MonoBehaviour
         {
             EnemiesText.GetComponent<Text>().text = EnemyDiedCounter.ToString();
 
-            // Needs an exact match with the kill count, and LevelCompleteBool is set inside, so
-            // the payout and save happen only once per scene.
-            if (EnemyDiedCounter == 2 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
+            // Reaching the kill count wins, and LevelCompleteBool is set inside, so the payout and
+            // save happen only once per scene.
+            if (EnemyDiedCounter >= 2 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
             {
                 // The new total adds the reward to the coin count held by MainMenuController, not
                 // to the value read from PlayerPrefs.
                 Coins = MainMenuController._instance.Coins + RewardCoins[0];
                 CoinsText.GetComponent<Text>().text = "Coins: " + Coins;
                 PlayerPrefs.SetInt("Coins", Coins);
-                // Winning level N stores N as Unlock_Level, and the level-select screen uses that
+                // Winning level N raises Unlock_Level to N, and the level-select screen uses that
                 // to unlock buttons.
-                PlayerPrefs.SetInt("Unlock_Level", 1);
+                PlayerPrefs.SetInt("Unlock_Level", Mathf.Max(PlayerPrefs.GetInt("Unlock_Level"), 1));
                 LevelCompleteBool = true;
 
                 AdsController.Instance.ShowStartupAds();
                 StartCoroutine(WaitForLevelComplete());
 
             }
-            // Both flags are cleared before the fail dialog starts, so a single failure starts
-            // only one coroutine and one ad.
-            if (LevelFailBool == true || PlayerDeath == true)
+            // A failure starts one coroutine and one ad, and none after a win; its flags stay
+            // set, so the level can no longer be won.
+            if ((LevelFailBool == true || PlayerDeath == true) && LevelFailStarted == false && LevelCompleteBool == false)
             {
-                LevelFailBool = false;
-                PlayerDeath = false;
+                LevelFailStarted = true;
                 AdsController.Instance.ShowAdsAtGameEnd();
                 StartCoroutine(WaitForLevelFail());
             }
@@ -370,22 +370,21 @@ public class GameController : MonoBehaviour
             print(EnemyDiedCounter);
             EnemiesText.GetComponent<Text>().text = EnemyDiedCounter.ToString();
 
-            if (EnemyDiedCounter == 3 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
+            if (EnemyDiedCounter >= 3 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
             {
                 Coins = MainMenuController._instance.Coins + RewardCoins[1];
                 CoinsText.GetComponent<Text>().text = "Coins: " + Coins;
                 PlayerPrefs.SetInt("Coins", Coins);
-                PlayerPrefs.SetInt("Unlock_Level", 2);
+                PlayerPrefs.SetInt("Unlock_Level", Mathf.Max(PlayerPrefs.GetInt("Unlock_Level"), 2));
                 LevelCompleteBool = true;
 
                 AdsController.Instance.ShowStartupAds();
                 StartCoroutine(WaitForLevelComplete());
 
             }
-            if (LevelFailBool == true || PlayerDeath == true)
+            if ((LevelFailBool == true || PlayerDeath == true) && LevelFailStarted == false && LevelCompleteBool == false)
             {
-                LevelFailBool = false;
-                PlayerDeath = false;
+                LevelFailStarted = true;
                 AdsController.Instance.ShowAdsAtGameEnd();
                 StartCoroutine(WaitForLevelFail());
             }
@@ -397,22 +396,21 @@ public class GameController : MonoBehaviour
             print(EnemyDiedCounter);
             EnemiesText.GetComponent<Text>().text = EnemyDiedCounter.ToString();
 
-            if (EnemyDiedCounter == 4 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
+            if (EnemyDiedCounter >= 4 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
             {
                 Coins = MainMenuController._instance.Coins + RewardCoins[2];
                 CoinsText.GetComponent<Text>().text = "Coins: " + Coins;
                 PlayerPrefs.SetInt("Coins", Coins);
-                PlayerPrefs.SetInt("Unlock_Level", 3);
+                PlayerPrefs.SetInt("Unlock_Level", Mathf.Max(PlayerPrefs.GetInt("Unlock_Level"), 3));
                 LevelCompleteBool = true;
 
                 AdsController.Instance.ShowStartupAds();
                 StartCoroutine(WaitForLevelComplete());
 
             }
-            if (LevelFailBool == true || PlayerDeath == true)
+            if ((LevelFailBool == true || PlayerDeath == true) && LevelFailStarted == false && LevelCompleteBool == false)
             {
-                LevelFailBool = false;
-                PlayerDeath = false;
+                LevelFailStarted = true;
                 AdsController.Instance.ShowAdsAtGameEnd();
                 StartCoroutine(WaitForLevelFail());
             }
@@ -426,21 +424,20 @@ public class GameController : MonoBehaviour
             print(EnemyDiedCounter);
             EnemiesText.GetComponent<Text>().text = EnemyDiedCounter.ToString();
 
-            if (EnemyDiedCounter == 3 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
+            if (EnemyDiedCounter >= 3 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
             {
                 Coins = MainMenuController._instance.Coins + RewardCoins[3];
                 CoinsText.GetComponent<Text>().text = "Coins: " + Coins;
                 PlayerPrefs.SetInt("Coins", Coins);
-                PlayerPrefs.SetInt("Unlock_Level", 4);
+                PlayerPrefs.SetInt("Unlock_Level", Mathf.Max(PlayerPrefs.GetInt("Unlock_Level"), 4));
                 LevelCompleteBool = true;
 
                 AdsController.Instance.ShowStartupAds();
                 StartCoroutine(WaitForLevelComplete());
             }
-            if (LevelFailBool == true || PlayerDeath == true)
+            if ((LevelFailBool == true || PlayerDeath == true) && LevelFailStarted == false && LevelCompleteBool == false)
             {
-                LevelFailBool = false;
-                PlayerDeath = false;
+                LevelFailStarted = true;
                 AdsController.Instance.ShowAdsAtGameEnd();
                 StartCoroutine(WaitForLevelFail());
             }
@@ -452,21 +449,20 @@ public class GameController : MonoBehaviour
             print(EnemyDiedCounter);
             EnemiesText.GetComponent<Text>().text = EnemyDiedCounter.ToString();
 
-            if (EnemyDiedCounter == 4 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
+            if (EnemyDiedCounter >= 4 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
             {
                 Coins = MainMenuController._instance.Coins + RewardCoins[4];
                 CoinsText.GetComponent<Text>().text = "Coins: " + Coins;
                 PlayerPrefs.SetInt("Coins", Coins);
-                PlayerPrefs.SetInt("Unlock_Level", 5);
+                PlayerPrefs.SetInt("Unlock_Level", Mathf.Max(PlayerPrefs.GetInt("Unlock_Level"), 5));
                 LevelCompleteBool = true;
 
                 AdsController.Instance.ShowStartupAds();
                 StartCoroutine(WaitForLevelComplete());
             }
-            if (LevelFailBool == true || PlayerDeath == true)
+            if ((LevelFailBool == true || PlayerDeath == true) && LevelFailStarted == false && LevelCompleteBool == false)
             {
-                LevelFailBool = false;
-                PlayerDeath = false;
+                LevelFailStarted = true;
                 AdsController.Instance.ShowAdsAtGameEnd();
                 StartCoroutine(WaitForLevelFail());
             }
@@ -479,21 +475,20 @@ public class GameController : MonoBehaviour
             print(EnemyDiedCounter);
             EnemiesText.GetComponent<Text>().text = EnemyDiedCounter.ToString();
 
-            if (EnemyDiedCounter == 2 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
+            if (EnemyDiedCounter >= 2 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
             {
                 Coins = MainMenuController._instance.Coins + RewardCoins[5];
                 CoinsText.GetComponent<Text>().text = "Coins: " + Coins;
                 PlayerPrefs.SetInt("Coins", Coins);
-                PlayerPrefs.SetInt("Unlock_Level", 6);
+                PlayerPrefs.SetInt("Unlock_Level", Mathf.Max(PlayerPrefs.GetInt("Unlock_Level"), 6));
                 LevelCompleteBool = true;
 
                 AdsController.Instance.ShowStartupAds();
                 StartCoroutine(WaitForLevelComplete());
             }
-            if (LevelFailBool == true || PlayerDeath == true)
+            if ((LevelFailBool == true || PlayerDeath == true) && LevelFailStarted == false && LevelCompleteBool == false)
             {
-                LevelFailBool = false;
-                PlayerDeath = false;
+                LevelFailStarted = true;
                 AdsController.Instance.ShowAdsAtGameEnd();
                 StartCoroutine(WaitForLevelFail());
             }
@@ -506,22 +501,21 @@ public class GameController : MonoBehaviour
             print(EnemyDiedCounter);
             EnemiesText.GetComponent<Text>().text = EnemyDiedCounter.ToString();
 
-            if (EnemyDiedCounter == 2 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
+            if (EnemyDiedCounter >= 2 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
             {
                 Coins = MainMenuController._instance.Coins + RewardCoins[6];
                 CoinsText.GetComponent<Text>().text = "Coins: " + Coins;
                 PlayerPrefs.SetInt("Coins", Coins);
-                PlayerPrefs.SetInt("Unlock_Level", 7);
+                PlayerPrefs.SetInt("Unlock_Level", Mathf.Max(PlayerPrefs.GetInt("Unlock_Level"), 7));
                 LevelCompleteBool = true;
 
                 AdsController.Instance.ShowStartupAds();
                 StartCoroutine(WaitForLevelComplete());
 
             }
-            if (LevelFailBool == true || PlayerDeath == true)
+            if ((LevelFailBool == true || PlayerDeath == true) && LevelFailStarted == false && LevelCompleteBool == false)
             {
-                LevelFailBool = false;
-                PlayerDeath = false;
+                LevelFailStarted = true;
                 AdsController.Instance.ShowAdsAtGameEnd();
                 StartCoroutine(WaitForLevelFail());
             }
@@ -534,22 +528,21 @@ public class GameController : MonoBehaviour
             print(EnemyDiedCounter);
             EnemiesText.GetComponent<Text>().text = EnemyDiedCounter.ToString();
 
-            if (EnemyDiedCounter == 2 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
+            if (EnemyDiedCounter >= 2 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
             {
                 Coins = MainMenuController._instance.Coins + RewardCoins[7];
                 CoinsText.GetComponent<Text>().text = "Coins: " + Coins;
                 PlayerPrefs.SetInt("Coins", Coins);
-                PlayerPrefs.SetInt("Unlock_Level", 8);
+                PlayerPrefs.SetInt("Unlock_Level", Mathf.Max(PlayerPrefs.GetInt("Unlock_Level"), 8));
                 LevelCompleteBool = true;
 
                 AdsController.Instance.ShowStartupAds();
                 StartCoroutine(WaitForLevelComplete());
 
             }
-            if (LevelFailBool == true || PlayerDeath == true)
+            if ((LevelFailBool == true || PlayerDeath == true) && LevelFailStarted == false && LevelCompleteBool == false)
             {
-                LevelFailBool = false;
-                PlayerDeath = false;
+                LevelFailStarted = true;
                 AdsController.Instance.ShowAdsAtGameEnd();
                 StartCoroutine(WaitForLevelFail());
             }
@@ -562,22 +555,21 @@ public class GameController : MonoBehaviour
             print(EnemyDiedCounter);
             EnemiesText.GetComponent<Text>().text = EnemyDiedCounter.ToString();
 
-            if (EnemyDiedCounter == 2 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
+            if (EnemyDiedCounter >= 2 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
             {
                 Coins = MainMenuController._instance.Coins + RewardCoins[8];
                 CoinsText.GetComponent<Text>().text = "Coins: " + Coins;
                 PlayerPrefs.SetInt("Coins", Coins);
-                PlayerPrefs.SetInt("Unlock_Level", 9);
+                PlayerPrefs.SetInt("Unlock_Level", Mathf.Max(PlayerPrefs.GetInt("Unlock_Level"), 9));
                 LevelCompleteBool = true;
 
                 AdsController.Instance.ShowStartupAds();
                 StartCoroutine(WaitForLevelComplete());
 
             }
-            if (LevelFailBool == true || PlayerDeath == true)
+            if ((LevelFailBool == true || PlayerDeath == true) && LevelFailStarted == false && LevelCompleteBool == false)
             {
-                LevelFailBool = false;
-                PlayerDeath = false;
+                LevelFailStarted = true;
                 AdsController.Instance.ShowAdsAtGameEnd();
                 StartCoroutine(WaitForLevelFail());
             }
@@ -590,22 +582,21 @@ public class GameController : MonoBehaviour
             print(EnemyDiedCounter);
             EnemiesText.GetComponent<Text>().text = EnemyDiedCounter.ToString();
 
-            if (EnemyDiedCounter == 2 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
+            if (EnemyDiedCounter >= 2 && LevelFailBool == false && PlayerDeath == false && LevelCompleteBool == false)
             {
                 Coins = MainMenuController._instance.Coins + RewardCoins[9];
                 CoinsText.GetComponent<Text>().text = "Coins: " + Coins;
                 PlayerPrefs.SetInt("Coins", Coins);
-                PlayerPrefs.SetInt("Unlock_Level", 10);
+                PlayerPrefs.SetInt("Unlock_Level", Mathf.Max(PlayerPrefs.GetInt("Unlock_Level"), 10));
                 LevelCompleteBool = true;
 
                 AdsController.Instance.ShowStartupAds();
                 StartCoroutine(WaitForLevelComplete());
 
             }
-            if (LevelFailBool == true || PlayerDeath == true)
+            if ((LevelFailBool == true || PlayerDeath == true) && LevelFailStarted == false && LevelCompleteBool == false)
             {
-                LevelFailBool = false;
-                PlayerDeath = false;
+                LevelFailStarted = true;
                 AdsController.Instance.ShowAdsAtGameEnd();
                 StartCoroutine(WaitForLevelFail());
             }

@@ -82,11 +82,12 @@ public class GameTests
     {
         StartLevel(level);
         PlayerPrefs.SetInt("Coins", 50);
+        PlayerPrefs.SetInt("Unlock_Level", 5);
         Kill(Scenes.KillTargets[level - 1] - 1);
         Assert.Equal(0, Ads("startup"));
         Kill(1);
         Assert.Equal(50 + Game.RewardCoins[level - 1], PlayerPrefs.GetInt("Coins"));
-        Assert.Equal(level, PlayerPrefs.GetInt("Unlock_Level"));
+        Assert.Equal(System.Math.Max(5, level), PlayerPrefs.GetInt("Unlock_Level"));
         Assert.Equal(Scenes.KillTargets[level - 1].ToString(), Game.EnemiesText.text);
         Assert.Equal(1, Ads("startup"));
         TurnsAt(Game.LevelCompleteDialog, 2, true);
@@ -106,10 +107,34 @@ public class GameTests
     public void CareerFailAsksForTheEndAdThenOpensTheFailDialog()
     {
         StartLevel(2);
+        Kill(2);
         Game.LevelFailBool = true;
         TurnsAt(Game.LevelFailDialog, 2, true);
-        Assert.False(Game.LevelFailBool);
         Assert.Equal(1, Ads("game_end"));
+        Kill(1);
+        Do("wait 2.1");
+        Assert.False(Game.LevelCompleteDialog.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("Coins") + PlayerPrefs.GetInt("Unlock_Level") + Ads("startup"));
+    }
+
+    [Fact]
+    public void KillsInOneFrameThatPassTheTargetStillWin()
+    {
+        StartLevel(6);
+        Kill(1);
+        Do("fire 2", "fire 3");
+        var gun = Game.Robot[0].GetComponentInChildren<ProjectileGun>();
+        PlayerLoop.Frame(() =>
+        {
+            foreach (var enemy in Scenes.ActiveEnemies().Skip(1).Take(2))
+            {
+                gun.Target = enemy.transform;
+                gun.Shoot();
+            }
+        });
+        Assert.Equal(3, Game.EnemyDiedCounter);
+        Do("wait 0.1");
+        Assert.Equal(6, PlayerPrefs.GetInt("Unlock_Level"));
     }
 
     [Theory]
