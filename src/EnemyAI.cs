@@ -75,19 +75,18 @@ public class EnemyAI : MonoBehaviour {
 	}
 	
 	
-	public float DistanceFromTarget(Transform T)
+	public float DistanceFromTarget(Transform target)
 	{
-		// Magnitude is already non-negative, so Abs does not change the result.
-		return (Mathf.Abs((T.position - transform.position).magnitude));
+		return (target.position - transform.position).magnitude;
 	}
 
 	/// <summary>
 	/// Keeps only the yaw after LookAt, so the enemy stays upright when the target is higher or
 	/// lower.
 	/// </summary>
-	public void LookAt(Transform T)
+	public void LookAt(Transform target)
 	{
-		transform.LookAt(T);
+		transform.LookAt(target);
 		Vector3 newRot = transform.eulerAngles;
 		transform.eulerAngles = new Vector3(0,newRot.y,0);
 	}
