@@ -317,8 +317,7 @@ public class GameController : MonoBehaviour
 
         // Reads saved coins every frame; during the frame of a win the text is then overwritten
         // with "Coins: " plus the new total.
-        int CoinsSave = PlayerPrefs.GetInt("Coins");
-        CoinsText.GetComponent<Text>().text = CoinsSave.ToString();
+        CoinsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Coins").ToString();
 
         // There is no reset here, so while PlayerDeath stays true a new fail coroutine starts
         // every frame.

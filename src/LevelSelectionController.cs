@@ -152,8 +152,7 @@ public class LevelSelectionController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        int CoinsSave = PlayerPrefs.GetInt("Coins");
-        CoinsText.GetComponent<Text>().text = CoinsSave.ToString();
+        CoinsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Coins").ToString();
 
 
         // The back key on Android arrives as Escape, so it does the same thing as Back.
